@@ -1,0 +1,10 @@
+namespace SelnoTro.UISupport
+{
+    static class PktWalletUtil
+    {
+        public static string FormatPktAmount(decimal amount)
+        {
+            return amount.ToString("0.#########") + " PKT";
+        }
+    }
+}

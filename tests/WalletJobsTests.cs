@@ -1,0 +1,132 @@
+using SelnoTro.UISupport;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelnoTro.Tests
+{
+    /// <summary>
+    /// Jobs 1 to 4: opening a wallet, the Balance and Transactions tabs, sync status.
+    /// </summary>
+    public class WalletJobsTests
+    {
+        [Fact]
+        public void FirstStartCreatesTheWalletAndLaterStartsOpenIt() => Ui.Run(async () =>
+        {
+            var folder = WalletProfile.GetWalletFolder(null);
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+
+            Ui.Answer(form => form.Close());
+            var cancelled = new MainForm();
+            cancelled.Show();
+            await Ui.Until(() => cancelled.IsDisposed);
+
+            string seed = null;
+            Ui.Answer(Ui.Enter("secret"),
+                repeat =>
+                {
+                    ((TextPromptDialog)repeat).Value = "other";
+                    Ui.Call(repeat, "btnAccept_Click");
+                    Assert.True(repeat.Visible);
+                    Ui.Enter("secret")(repeat);
+                },
+                Ui.Enter(""),
+                shown =>
+                {
+                    seed = ((TextPromptDialog)shown).Value;
+                    Ui.Press(shown, "Close");
+                });
+            var first = await TestWallet.Open(null);
+            Assert.Equal("Pkt.world Wallet 1.0.0", first.Text);
+            Assert.Equal(15, seed.Split(' ').Length);
+            first.Close();
+
+            var later = await TestWallet.Open(null);
+            Assert.All(Application.OpenForms.Cast<Form>(), f => Assert.IsType<MainForm>(f));
+            Assert.Contains(seed, File.ReadAllText(Path.Combine(folder, "wallet.json")));
+        });
+
+        [Fact]
+        public void SavedProfilesOpenThePickerAndCancellingClosesTheProgram() => Ui.Run(async () =>
+        {
+            var other = TestWallet.Create(1);
+            other.Name = "Other";
+            WalletProfile.Save(new[] { TestWallet.Create(1), other });
+
+            Ui.Answer(picker =>
+            {
+                Ui.Get<ListBox>(picker, "lstProfiles").SelectedIndex = 1;
+                Ui.Press(picker, "Load");
+            });
+            var form = await TestWallet.Open(null);
+            Assert.Equal("Pkt.world Wallet 1.0.0 - Other", form.Text);
+            form.Close();
+
+            Ui.Answer(picker => Ui.Press(picker, "Close"));
+            var cancelled = new MainForm();
+            cancelled.Show();
+            await Ui.Until(() => cancelled.IsDisposed);
+        });
+    
+        [Fact]
+        public void BalanceTabShowsEachAddressWithTotalsAndSortsByColumn() => Ui.Run(async () =>
+        {
+            Properties.Settings.Default.SetWalletAddressLabel(TestWallet.Address(1), "Mining");
+            var form = await TestWallet.Open(TestWallet.Create(3, (0, "receive", 10m, 990), (1, "receive", 2.5m, 990), (1, "generate", 5m, 1000)));
+
+            Assert.Equal(new[] { "Mining", TestWallet.Address(1), "7.5 PKT", "2" },
+                TestWallet.Row(form, 1).SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal("Balance: 12.5 PKT", TestWallet.Status(form, "tslBalance"));
+            Assert.Equal("Pending: 5 PKT", TestWallet.Status(form, "tslUnconfirmed"));
+
+            var items = TestWallet.Addresses(form).Items;
+            Ui.Call(form, "lvwAddresses_ColumnClick", new ColumnClickEventArgs(2));
+            Assert.Equal(new[] { 2, 1, 0 }.Select(TestWallet.Address), items.Cast<ListViewItem>().Select(i => (string)i.Tag));
+            Ui.Call(form, "lvwAddresses_ColumnClick", new ColumnClickEventArgs(2));
+            Assert.Equal(new[] { 0, 1, 2 }.Select(TestWallet.Address), items.Cast<ListViewItem>().Select(i => (string)i.Tag));
+        });
+
+        [Fact]
+        public void TransactionsTabShowsTheLast50NewestFirst() => Ui.Run(async () =>
+        {
+            Properties.Settings.Default.SetWalletAddressLabel(TestWallet.Address(0), "Savings");
+            var coins = Enumerable.Range(0, 48).Select(i => (0, "receive", 1m, (int?)900 + i))
+                .Concat(new[] { (1, "generate", 5m, (int?)990), (0, "send", -3m, (int?)999), (1, "send", -1m, (int?)null) }).ToArray();
+            var profile = TestWallet.Create(2, coins);
+            var file = Path.Combine(profile.WalletPath, "wallet.json");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("\"height\":null", "\"height\":null,\"abandoned\":true"));
+            var form = await TestWallet.Open(profile);
+
+            var list = Ui.Get<ListView>(form, "lvwTransactions");
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            await Ui.Until(() => list.Items.Count == 50);
+            var rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            Assert.Equal(new[] { "Abandoned", TestWallet.Address(1), "Sent", "-1 PKT", "tx50" }, rows[0]);
+            Assert.Equal(new[] { "Savings", "Sent", "-3 PKT", "tx49" }, rows[1].Skip(1));
+            Assert.Equal(new[] { TestWallet.Address(1), "Mined", "5 PKT", "tx48" }, rows[2].Skip(1));
+            Assert.Equal(new[] { "Savings", "Received", "1 PKT", "tx47" }, rows[3].Skip(1));
+            Assert.True(System.DateTime.TryParse(rows[1][0], out _));
+        });
+
+        [Fact]
+        public void NewBlockReloadsBalancesAndRefreshReloadsTheOpenTab() => Ui.Run(async () =>
+        {
+            var profile = TestWallet.Create(1);
+            var form = await TestWallet.Open(profile);
+            await Ui.Until(() => TestWallet.Status(form, "tslSyncStatus").StartsWith("Synced to block 10"));
+
+            TestWallet.Write(profile.WalletPath, 1, (0, "receive", 4m, 990));
+            await Ui.Until(() => TestWallet.Status(form, "tslBalance") == "Balance: 4 PKT", 5);
+
+            var list = Ui.Get<ListView>(form, "lvwTransactions");
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            await Ui.Until(() => list.Items.Count == 1);
+            TestWallet.Write(profile.WalletPath, 1, (0, "receive", 4m, 990), (0, "receive", 1m, 995));
+            form.refreshToolStripMenuItem_Click(null, null);
+            await Ui.Until(() => list.Items.Count == 2, 2);
+        });
+    }
+}
