@@ -123,6 +123,12 @@ namespace SelnoTro.Tests
         }
 
         /// <summary>
+        /// Waits until every expected dialog was answered and has closed.
+        /// </summary>
+        public static Task Done() =>
+            Until(() => answering.Count == 0 && Application.OpenForms.Cast<Form>().All(f => f is MainForm));
+
+        /// <summary>
         /// Clicks the button after the current message, so a dialog it opens doesn't block the caller.
         /// </summary>
         public static void Press(Control form, string text)
@@ -154,16 +160,19 @@ namespace SelnoTro.Tests
             Press(form, ((TextPromptDialog)form).AcceptButtonText);
         };
 
-        public static object Get(object target, string field)
+        static FieldInfo Field(object target, string name)
         {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
+            for (var type = target.GetType(); ; type = type.BaseType)
             {
-                var info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (info != null)
-                    return info.GetValue(target);
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null)
+                    return field;
             }
-            throw new MissingFieldException(field);
         }
+
+        public static object Get(object target, string field) => Field(target, field).GetValue(target);
+
+        public static void Set(object target, string field, object value) => Field(target, field).SetValue(target, value);
 
         public static T Get<T>(object target, string field) => (T)Get(target, field);
 
@@ -180,6 +189,26 @@ namespace SelnoTro.Tests
             catch (TargetInvocationException ex)
             {
                 throw ex.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Runs the body with a shell script of the given name first on PATH.
+        /// </summary>
+        public static async Task WithProgram(string name, string script, Func<string, Task> body)
+        {
+            var bin = Directory.CreateDirectory(Path.Combine(Home, Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\n" + script);
+            Chmod(Path.Combine(bin, name));
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                await body(bin);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
             }
         }
 
