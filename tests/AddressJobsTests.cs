@@ -1,16 +1,8 @@
 using NBitcoin;
 using NBitcoin.Crypto;
 using NBitcoin.DataEncoders;
-using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
-using System.Linq;
 using System.Text;
-using System.Threading.Tasks;
-using System.Windows.Forms;
-using Xunit;
-using Settings = SelnoTro.Properties.Settings;
 
 namespace SelnoTro.Tests
 {
@@ -22,32 +14,25 @@ namespace SelnoTro.Tests
         [Fact]
         public void GeneratedAddressesAreCopiedAndListed() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1));
-            var items = TestWallet.Addresses(form).Items;
-
-            Ui.Call(form, "getNewAddressToolStripMenuItem_Click");
-            await Ui.Until(() => items.Count == 2);
-            Assert.StartsWith("pkt1q", Clipboard.GetText());
-            Assert.True(items.ContainsKey(Clipboard.GetText()));
-
-            Ui.Call(form, "generateLegacyAddressToolStripMenuItem_Click");
-            await Ui.Until(() => items.Count == 3);
-            Assert.Matches("^p(?!kt1q)", Clipboard.GetText());
-            Assert.True(items.ContainsKey(Clipboard.GetText()));
+            var form = await TestWallet.Open(1);
+            foreach (var (handler, pattern) in new[] { ("getNewAddress", "^pkt1q"), ("generateLegacyAddress", "^p(?!kt1q)") })
+            {
+                var count = TestWallet.Items(form).Count;
+                Ui.Call(form, handler + "ToolStripMenuItem_Click");
+                await Ui.Until(() => TestWallet.Items(form).Count == count + 1);
+                Assert.Matches(pattern, Clipboard.GetText());
+                Assert.True(TestWallet.Items(form).ContainsKey(Clipboard.GetText()));
+            }
         });
 
         [Fact]
         public void ImportedPrivateKeyAddsItsAddressOnceUnlocked() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1));
+            var form = await TestWallet.Open(1);
             var seen = new List<string>();
             Form unlock = null;
             Ui.Answer(Ui.Enter(new Key().GetWif(Network.Main).ToString()),
-                u =>
-                {
-                    unlock = u;
-                    Ui.Enter("wrong")(u);
-                },
+                u => Ui.Enter("wrong")(unlock = u),
                 async box =>
                 {
                     Ui.Reply("OK", seen)(box);
@@ -56,7 +41,7 @@ namespace SelnoTro.Tests
                 });
             Ui.Call(form, "importPrivateKeyToolStripMenuItem_Click");
             Assert.Equal("Failed to unlock the wallet: Wrong passphrase", seen.Single());
-            await Ui.Until(() => TestWallet.Addresses(form).Items.Count == 2);
+            await Ui.Until(() => TestWallet.Items(form).Count == 2);
         });
 
         [Fact]
@@ -67,17 +52,16 @@ namespace SelnoTro.Tests
                 Ui.All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Ui.Press(dialog, "Open");
             };
-            var form = await TestWallet.Open(TestWallet.Create(1));
+            var form = await TestWallet.Open(1);
             Settings.Default.SetWalletAddressLabel("bc1r0", "Mine");
             var seen = new List<string>();
 
             Ui.Answer(pick(Electrum.WalletFile(new Dictionary<string, string> { ["bc1r0"] = "Shop", ["bc1r1"] = "Cafe" })),
                 Ui.Reply("Yes", seen), Ui.Enter("pw"));
             Ui.Call(form, "importKeysFromElectrumToolStripMenuItem_Click");
-            await Ui.Until(() => TestWallet.Addresses(form).Items.Count == 4);
+            await Ui.Until(() => TestWallet.Items(form).Count == 4);
             Assert.StartsWith("3 items were found.", seen[0]);
-            Assert.Equal("Mine", Settings.Default.GetWalletAddressLabel("bc1r0"));
-            Assert.Equal("Cafe", Settings.Default.GetWalletAddressLabel("bc1r1"));
+            Assert.Equal(("Mine", "Cafe"), (Settings.Default.GetWalletAddressLabel("bc1r0"), Settings.Default.GetWalletAddressLabel("bc1r1")));
 
             Ui.Answer(pick(Electrum.Save("notes.txt", "not a key export")), Ui.Reply("OK", seen));
             Ui.Call(form, "importKeysFromElectrumToolStripMenuItem_Click");
@@ -86,16 +70,12 @@ namespace SelnoTro.Tests
         });
 
         [Fact]
-        public void SeedImportAddsTheSeedsAddresses() => Ui.Run(async () =>
+        public void SeedImportRefusesEmptyWordsThenAddsTheSeedsAddresses() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1));
+            var form = await TestWallet.Open(1);
             var seen = new List<string>();
             Form dialog = null;
-            Ui.Answer(d =>
-                {
-                    dialog = d;
-                    Ui.Press(d, "Import");
-                },
+            Ui.Answer(d => Ui.Press(dialog = d, "Import"),
                 box =>
                 {
                     Ui.Reply("OK", seen)(box);
@@ -105,13 +85,13 @@ namespace SelnoTro.Tests
                 Ui.Enter("pw"), Ui.Reply("OK", seen));
             Ui.Call(form, "importAddressesFromSeedToolStripMenuItem_Click");
             Assert.Equal(new[] { "Enter the seed words.", "10 addresses were imported." }, seen);
-            await Ui.Until(() => TestWallet.Addresses(form).Items.Count == 11);
+            await Ui.Until(() => TestWallet.Items(form).Count == 11);
         });
 
         [Fact]
         public void SelectedAddressIsCopiedShownInExplorerLabelledAndShownAsQrCode() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(2));
+            var form = await TestWallet.Open(2);
             var opening = new CancelEventArgs();
             Ui.Call(form, "contextMenuStrip1_Opening", opening);
             Assert.True(opening.Cancel);
@@ -124,8 +104,7 @@ namespace SelnoTro.Tests
             Assert.Equal(TestWallet.Address(1), Clipboard.GetText());
 
             Ui.Call(form, "tsmAddressOpenInExplorer_Click");
-            await Ui.Until(() => File.Exists(Ui.Opened));
-            Assert.Equal("https://www.coinwallet.example/explorer/address/" + TestWallet.Address(1), File.ReadAllText(Ui.Opened).Trim());
+            await Ui.Browsed("https://www.coinwallet.example/explorer/address/" + TestWallet.Address(1));
 
             Ui.Answer(Ui.Enter("Savings"));
             Ui.Call(form, "setLabelToolStripMenuItem_Click");
@@ -142,7 +121,7 @@ namespace SelnoTro.Tests
         [Fact]
         public void PrivateKeyIsCopiedAndSignsTheAirdropClaim() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1));
+            var form = await TestWallet.Open(1);
             TestWallet.Row(form, 0).Selected = true;
             Ui.Answer(Ui.Reply("Yes"), Ui.Enter("pw"), Ui.Reply("OK"));
             Ui.Call(form, "copyPrivateKeyForAddressToolStripMenuItem_Click");
@@ -153,9 +132,7 @@ namespace SelnoTro.Tests
             var erc = "0x" + new string('A', 40);
             Ui.Answer(prompt =>
                 {
-                    ((TextPromptDialog)prompt).Value = "0x" + new string('g', 40);
-                    Ui.Call(prompt, "btnAccept_Click");
-                    Assert.True(prompt.Visible);
+                    Ui.Refused(prompt, "0x" + new string('g', 40));
                     Ui.Enter(erc)(prompt);
                 },
                 Ui.Reply("Yes"), Ui.Enter("pw"), Ui.Reply("No"));
@@ -171,7 +148,7 @@ namespace SelnoTro.Tests
         [Fact]
         public void FoldCoinsJoinsTheSelectedAddressOutputs() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1, (0, "receive", 1m, 990), (0, "receive", 2m, 990)));
+            var form = await TestWallet.Open(1, (0, "receive", 1m, 990), (0, "receive", 2m, 990));
             Ui.Call(form, "foldCoinsToolStripMenuItem_Click");
 
             TestWallet.Row(form, 0).Selected = true;
@@ -187,17 +164,12 @@ namespace SelnoTro.Tests
         [Fact]
         public void SelectedTransactionIsCopiedAndShownInExplorer() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1, (0, "receive", 1m, 990)));
-            var list = Ui.Get<ListView>(form, "lvwTransactions");
-            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-            await Ui.Until(() => list.Items.Count == 1);
-            list.Items[0].Selected = true;
-
+            var form = await TestWallet.Open(1, (0, "receive", 1m, 990));
+            (await TestWallet.Transactions(form, 1))[0].Selected = true;
             Ui.Call(form, "copyTransactionIDToClipboardToolStripMenuItem_Click");
             Assert.Equal("tx0", Clipboard.GetText());
             Ui.Call(form, "viewTransactionInExplorerToolStripMenuItem_Click");
-            await Ui.Until(() => File.Exists(Ui.Opened));
-            Assert.Equal("https://www.coinwallet.example/explorer/tx/tx0", File.ReadAllText(Ui.Opened).Trim());
+            await Ui.Browsed("https://www.coinwallet.example/explorer/tx/tx0");
         });
     }
 }

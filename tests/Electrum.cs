@@ -1,8 +1,5 @@
 using NBitcoin;
 using NBitcoin.DataEncoders;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Text.Json;
 
 namespace SelnoTro.Tests

@@ -1,14 +1,5 @@
 using SelnoTro.Miner;
-using SelnoTro.UISupport;
-using System;
-using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
-using System.Linq;
-using System.Threading.Tasks;
-using System.Windows.Forms;
-using Xunit;
-using Settings = SelnoTro.Properties.Settings;
 
 namespace SelnoTro.Tests
 {
@@ -20,7 +11,7 @@ namespace SelnoTro.Tests
         [Fact]
         public void MinerAsksForSettingsFirstThenMinesRestartsAndStops() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(2));
+            var form = await TestWallet.Open(2);
             var miner = Ui.Get<PoolMiner>(form, "miner");
             var seen = new List<string>();
             Form settings = null;
@@ -63,7 +54,7 @@ namespace SelnoTro.Tests
         {
             Settings.Default.MiningAutoStart = true;
             Settings.Default.MiningWalletAddress = TestWallet.Address(0);
-            var forms = new[] { await TestWallet.Open(TestWallet.Create(1)), await TestWallet.Open(TestWallet.Create(1)) };
+            var forms = new[] { await TestWallet.Open(1), await TestWallet.Open(1) };
             var miners = forms.Select(f => Ui.Get<PoolMiner>(f, "miner")).ToArray();
             Assert.DoesNotContain(miners, m => m.Running);
             await Ui.Until(() => miners.Any(m => m.Running), 15);
@@ -97,9 +88,7 @@ namespace SelnoTro.Tests
             Ui.Call(profiles, "btnAdd_Click");
             Ui.Answer(prompt =>
             {
-                ((TextPromptDialog)prompt).Value = "Second";
-                Ui.Call(prompt, "btnAccept_Click");
-                Assert.True(prompt.Visible);
+                Ui.Refused(prompt, "Second");
                 prompt.Close();
             });
             Ui.Call(profiles, "btnAdd_Click");
@@ -114,7 +103,7 @@ namespace SelnoTro.Tests
         [Fact]
         public void OptionsSetTrayIconDebugOutputAndLoginStart() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1));
+            var form = await TestWallet.Open(1);
             ToolStripMenuItem item(string name) => Ui.Get<ToolStripMenuItem>(form, name);
 
             item("minimizeToSystemTrayToolStripMenuItem").PerformClick();
@@ -136,7 +125,7 @@ namespace SelnoTro.Tests
         [Fact]
         public void UpdateNoticeShowsOnceAndOpensTheUpdateSite() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(1));
+            var form = await TestWallet.Open(1);
             Ui.Set(form, "appUpdatePending", true);
             var seen = new List<string>();
             Ui.Answer(Ui.Reply("Yes", seen));
@@ -146,8 +135,7 @@ namespace SelnoTro.Tests
             Assert.StartsWith("A new critical update", seen.Single());
 
             Ui.Call(form, "officialWebsiteToolStripMenuItem_Click");
-            await Ui.Until(() => File.Exists(Ui.Opened) && File.ReadAllLines(Ui.Opened).Length == 2);
-            Assert.Equal(new[] { "https://www.coinwallet.example/wallet/update", "https://www.coinwallet.example/wallet" }, File.ReadAllLines(Ui.Opened));
+            await Ui.Browsed("https://www.coinwallet.example/wallet/update", "https://www.coinwallet.example/wallet");
         });
     }
 }

@@ -1,15 +1,8 @@
-using SelnoTro.UISupport;
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
-using System.Windows.Forms;
-using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -22,39 +15,35 @@ namespace SelnoTro.Tests
     static class Ui
     {
         public static readonly string Home = Path.Combine(Path.GetTempPath(), "selnotro-tests-" + Guid.NewGuid().ToString("N"));
-        public static readonly string Opened = Path.Combine(Home, "opened.txt");
-        public static readonly List<Exception> Errors = new List<Exception>();
-        static readonly List<System.Windows.Forms.Timer> answering = new List<System.Windows.Forms.Timer>();
-        static SynchronizationContext context;
+        static readonly string opened = Path.Combine(Home, "opened.txt");
+        const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        static readonly List<Exception> errors = new List<Exception>();
+        static readonly List<Timer> answering = new List<Timer>();
         static readonly ManualResetEventSlim ready = new ManualResetEventSlim();
+        static SynchronizationContext context;
 
         static Ui()
         {
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "stubs")))
                 root = Path.GetDirectoryName(root);
-            var bin = Directory.CreateDirectory(Path.Combine(Home, "bin")).FullName;
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), $"#!/bin/sh\necho \"$1\" >> '{Opened}'\n");
-            Chmod(Path.Combine(bin, "xdg-open"));
-            Environment.SetEnvironmentVariable("PATH", $"{bin}:{Path.Combine(root, "stubs")}:{Environment.GetEnvironmentVariable("PATH")}");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
+            var bin = Script("xdg-open", $"echo \"$1\" >> '{opened}'");
+            Environment.SetEnvironmentVariable("PATH", $"{bin}:{root}/stubs:{Environment.GetEnvironmentVariable("PATH")}");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home + "/data");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home + "/config");
             Environment.SetEnvironmentVariable("PKTWALLET_BLOCK_SECONDS", "2");
 
             var thread = new Thread(() =>
             {
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-                Application.ThreadException += (sender, e) => Errors.Add(e.Exception);
-                context = new WindowsFormsSynchronizationContext();
-                SynchronizationContext.SetSynchronizationContext(context);
+                Application.ThreadException += (sender, e) => errors.Add(e.Exception);
+                SynchronizationContext.SetSynchronizationContext(context = new WindowsFormsSynchronizationContext());
                 ready.Set();
                 Application.Run();
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
         }
-
-        public static void Chmod(string path) => System.Diagnostics.Process.Start("chmod", $"+x \"{path}\"").WaitForExit();
 
         /// <summary>
         /// Runs the body on the UI thread with fresh settings and closes every form it left open.
@@ -67,11 +56,11 @@ namespace SelnoTro.Tests
             {
                 try
                 {
-                    Errors.Clear();
-                    File.Delete(Opened);
+                    errors.Clear();
+                    File.Delete(opened);
                     Properties.Settings.Default.Reset();
                     await body();
-                    Assert.Empty(Errors);
+                    Assert.Empty(errors);
                     Assert.True(answering.Count == 0, "an expected dialog did not open");
                     done.SetResult(true);
                 }
@@ -104,7 +93,7 @@ namespace SelnoTro.Tests
         {
             var queue = new Queue<Action<Form>>(steps);
             var handled = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is MainForm) && !handled.Contains(f));
@@ -112,79 +101,70 @@ namespace SelnoTro.Tests
                     return;
                 handled.Add(form);
                 queue.Dequeue()(form);
-                if (queue.Count == 0)
-                {
-                    answering.Remove(timer);
+                if (queue.Count == 0 && answering.Remove(timer))
                     timer.Dispose();
-                }
             };
             answering.Add(timer);
             timer.Start();
         }
 
         /// <summary>
-        /// Waits until every expected dialog was answered and has closed.
+        /// Waits until xdg-open was asked for exactly these addresses.
         /// </summary>
-        public static Task Done() =>
-            Until(() => answering.Count == 0 && Application.OpenForms.Cast<Form>().All(f => f is MainForm));
+        public static Task Browsed(params string[] urls) => Until(() => File.Exists(opened) && File.ReadAllLines(opened).SequenceEqual(urls));
 
-        /// <summary>
-        /// Clicks the button after the current message, so a dialog it opens doesn't block the caller.
-        /// </summary>
+        public static Task Done() => Until(() => answering.Count == 0 && Application.OpenForms.Cast<Form>().All(f => f is MainForm));
+
+        // Clicks once the current message is handled, so a dialog the click opens doesn't block.
         public static void Press(Control form, string text)
         {
             var button = All(form).OfType<Button>().First(b => b.Text == text);
             form.BeginInvoke((Action)button.PerformClick);
         }
 
-        public static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        public static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => All(c).Prepend(c));
 
-        public static string Message(Form box) => (string)Get(box, "msgbox_text");
-
-        /// <summary>
-        /// A message box step: records its text and presses the button.
-        /// </summary>
         public static Action<Form> Reply(string button, List<string> seen = null) => box =>
         {
-            seen?.Add(Message(box));
+            seen?.Add((string)Get(box, "msgbox_text"));
             Press(box, button);
         };
 
-        /// <summary>
-        /// A text prompt step: enters the value and accepts.
-        /// </summary>
         public static Action<Form> Enter(string value) => form =>
         {
             ((TextPromptDialog)form).Value = value;
             Press(form, ((TextPromptDialog)form).AcceptButtonText);
         };
 
+        /// <summary>
+        /// Enters a value that the prompt must refuse by staying open.
+        /// </summary>
+        public static void Refused(Form prompt, string value)
+        {
+            ((TextPromptDialog)prompt).Value = value;
+            Call(prompt, "btnAccept_Click");
+            Assert.True(prompt.Visible);
+        }
+
         static FieldInfo Field(object target, string name)
         {
-            for (var type = target.GetType(); ; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (field != null)
-                    return field;
-            }
+            var type = target.GetType();
+            while (type.GetField(name, Members) == null)
+                type = type.BaseType;
+            return type.GetField(name, Members);
         }
 
         public static object Get(object target, string field) => Field(target, field).GetValue(target);
 
-        public static void Set(object target, string field, object value) => Field(target, field).SetValue(target, value);
-
         public static T Get<T>(object target, string field) => (T)Get(target, field);
 
-        /// <summary>
-        /// Calls a form's event handler as its control would.
-        /// </summary>
+        public static void Set(object target, string field, object value) => Field(target, field).SetValue(target, value);
+
         public static void Call(object target, string handler, EventArgs e = null)
         {
             try
             {
-                target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                    .Invoke(target, new object[] { null, e ?? EventArgs.Empty });
+                target.GetType().GetMethod(handler, Members).Invoke(target, new object[] { null, e ?? EventArgs.Empty });
             }
             catch (TargetInvocationException ex)
             {
@@ -192,15 +172,21 @@ namespace SelnoTro.Tests
             }
         }
 
+        static string Script(string name, string script)
+        {
+            var bin = Directory.CreateDirectory(Path.Combine(Home, Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\n" + script + "\n");
+            System.Diagnostics.Process.Start("chmod", $"+x {bin}/{name}").WaitForExit();
+            return bin;
+        }
+
         /// <summary>
-        /// Runs the body with a shell script of the given name first on PATH.
+        /// Runs the body with a shell script of that name first on PATH; the body gets its folder.
         /// </summary>
         public static async Task WithProgram(string name, string script, Func<string, Task> body)
         {
-            var bin = Directory.CreateDirectory(Path.Combine(Home, Guid.NewGuid().ToString("N"))).FullName;
-            File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\n" + script);
-            Chmod(Path.Combine(bin, name));
             var path = Environment.GetEnvironmentVariable("PATH");
+            var bin = Script(name, script);
             Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             try
             {

@@ -1,10 +1,3 @@
-using SelnoTro.UISupport;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Windows.Forms;
-using Xunit;
-
 namespace SelnoTro.Tests
 {
     /// <summary>
@@ -12,6 +5,8 @@ namespace SelnoTro.Tests
     /// </summary>
     public class WalletJobsTests
     {
+        static string[] Texts(ListViewItem item) => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+
         [Fact]
         public void FirstStartCreatesTheWalletAndLaterStartsOpenIt() => Ui.Run(async () =>
         {
@@ -19,7 +14,7 @@ namespace SelnoTro.Tests
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
 
-            Ui.Answer(form => form.Close());
+            Ui.Answer(prompt => prompt.Close());
             var cancelled = new MainForm();
             cancelled.Show();
             await Ui.Until(() => cancelled.IsDisposed);
@@ -28,9 +23,7 @@ namespace SelnoTro.Tests
             Ui.Answer(Ui.Enter("secret"),
                 repeat =>
                 {
-                    ((TextPromptDialog)repeat).Value = "other";
-                    Ui.Call(repeat, "btnAccept_Click");
-                    Assert.True(repeat.Visible);
+                    Ui.Refused(repeat, "other");
                     Ui.Enter("secret")(repeat);
                 },
                 Ui.Enter(""),
@@ -44,7 +37,7 @@ namespace SelnoTro.Tests
             Assert.Equal(15, seed.Split(' ').Length);
             first.Close();
 
-            var later = await TestWallet.Open(null);
+            await TestWallet.Open(null);
             Assert.All(Application.OpenForms.Cast<Form>(), f => Assert.IsType<MainForm>(f));
             Assert.Contains(seed, File.ReadAllText(Path.Combine(folder, "wallet.json")));
         });
@@ -61,49 +54,42 @@ namespace SelnoTro.Tests
                 Ui.Get<ListBox>(picker, "lstProfiles").SelectedIndex = 1;
                 Ui.Press(picker, "Load");
             });
-            var form = await TestWallet.Open(null);
-            Assert.Equal("Pkt.world Wallet 1.0.0 - Other", form.Text);
-            form.Close();
+            Assert.Equal("Pkt.world Wallet 1.0.0 - Other", (await TestWallet.Open(null)).Text);
 
             Ui.Answer(picker => Ui.Press(picker, "Close"));
             var cancelled = new MainForm();
             cancelled.Show();
             await Ui.Until(() => cancelled.IsDisposed);
         });
-    
+
         [Fact]
         public void BalanceTabShowsEachAddressWithTotalsAndSortsByColumn() => Ui.Run(async () =>
         {
-            Properties.Settings.Default.SetWalletAddressLabel(TestWallet.Address(1), "Mining");
-            var form = await TestWallet.Open(TestWallet.Create(3, (0, "receive", 10m, 990), (1, "receive", 2.5m, 990), (1, "generate", 5m, 1000)));
+            Settings.Default.SetWalletAddressLabel(TestWallet.Address(1), "Mining");
+            var form = await TestWallet.Open(3, (0, "receive", 10m, 990), (1, "receive", 2.5m, 990), (1, "generate", 5m, 1000));
 
-            Assert.Equal(new[] { "Mining", TestWallet.Address(1), "7.5 PKT", "2" },
-                TestWallet.Row(form, 1).SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(new[] { "Mining", TestWallet.Address(1), "7.5 PKT", "2" }, Texts(TestWallet.Row(form, 1)));
             Assert.Equal("Balance: 12.5 PKT", TestWallet.Status(form, "tslBalance"));
             Assert.Equal("Pending: 5 PKT", TestWallet.Status(form, "tslUnconfirmed"));
 
-            var items = TestWallet.Addresses(form).Items;
-            Ui.Call(form, "lvwAddresses_ColumnClick", new ColumnClickEventArgs(2));
-            Assert.Equal(new[] { 2, 1, 0 }.Select(TestWallet.Address), items.Cast<ListViewItem>().Select(i => (string)i.Tag));
-            Ui.Call(form, "lvwAddresses_ColumnClick", new ColumnClickEventArgs(2));
-            Assert.Equal(new[] { 0, 1, 2 }.Select(TestWallet.Address), items.Cast<ListViewItem>().Select(i => (string)i.Tag));
+            foreach (var order in new[] { new[] { 2, 1, 0 }, new[] { 0, 1, 2 } })
+            {
+                Ui.Call(form, "lvwAddresses_ColumnClick", new ColumnClickEventArgs(2));
+                Assert.Equal(order.Select(TestWallet.Address), TestWallet.Items(form).Cast<ListViewItem>().Select(i => (string)i.Tag));
+            }
         });
 
         [Fact]
         public void TransactionsTabShowsTheLast50NewestFirst() => Ui.Run(async () =>
         {
-            Properties.Settings.Default.SetWalletAddressLabel(TestWallet.Address(0), "Savings");
-            var coins = Enumerable.Range(0, 48).Select(i => (0, "receive", 1m, (int?)900 + i))
-                .Concat(new[] { (1, "generate", 5m, (int?)990), (0, "send", -3m, (int?)999), (1, "send", -1m, (int?)null) }).ToArray();
-            var profile = TestWallet.Create(2, coins);
+            Settings.Default.SetWalletAddressLabel(TestWallet.Address(0), "Savings");
+            var profile = TestWallet.Create(2, Enumerable.Range(0, 48).Select(i => (0, "receive", 1m, (int?)900 + i))
+                .Concat(new[] { (1, "generate", 5m, (int?)990), (0, "send", -3m, 999), (1, "send", -1m, null) }).ToArray());
             var file = Path.Combine(profile.WalletPath, "wallet.json");
             File.WriteAllText(file, File.ReadAllText(file).Replace("\"height\":null", "\"height\":null,\"abandoned\":true"));
             var form = await TestWallet.Open(profile);
 
-            var list = Ui.Get<ListView>(form, "lvwTransactions");
-            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-            await Ui.Until(() => list.Items.Count == 50);
-            var rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            var rows = (await TestWallet.Transactions(form, 50)).Cast<ListViewItem>().Select(Texts).ToArray();
             Assert.Equal(new[] { "Abandoned", TestWallet.Address(1), "Sent", "-1 PKT", "tx50" }, rows[0]);
             Assert.Equal(new[] { "Savings", "Sent", "-3 PKT", "tx49" }, rows[1].Skip(1));
             Assert.Equal(new[] { TestWallet.Address(1), "Mined", "5 PKT", "tx48" }, rows[2].Skip(1));
@@ -121,12 +107,10 @@ namespace SelnoTro.Tests
             TestWallet.Write(profile.WalletPath, 1, (0, "receive", 4m, 990));
             await Ui.Until(() => TestWallet.Status(form, "tslBalance") == "Balance: 4 PKT", 5);
 
-            var list = Ui.Get<ListView>(form, "lvwTransactions");
-            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-            await Ui.Until(() => list.Items.Count == 1);
+            var rows = await TestWallet.Transactions(form, 1);
             TestWallet.Write(profile.WalletPath, 1, (0, "receive", 4m, 990), (0, "receive", 1m, 995));
             form.refreshToolStripMenuItem_Click(null, null);
-            await Ui.Until(() => list.Items.Count == 2, 2);
+            await Ui.Until(() => rows.Count == 2, 2);
         });
     }
 }

@@ -1,9 +1,3 @@
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Windows.Forms;
-using Xunit;
-
 namespace SelnoTro.Tests
 {
     /// <summary>
@@ -14,7 +8,7 @@ namespace SelnoTro.Tests
         [Fact]
         public void SendCoinsRefusesABadAmountThenSendsFromTheCheckedAddress() => Ui.Run(async () =>
         {
-            var form = await TestWallet.Open(TestWallet.Create(2, (0, "receive", 10m, 990), (1, "receive", 5m, 990)));
+            var form = await TestWallet.Open(2, (0, "receive", 10m, 990), (1, "receive", 5m, 990));
             TestWallet.Row(form, 1).Selected = true;
             var seen = new List<string>();
             Form dialog = null;
@@ -91,9 +85,7 @@ namespace SelnoTro.Tests
 
             Ui.Answer(prompt =>
             {
-                ((TextPromptDialog)prompt).Value = "ten";
-                Ui.Call(prompt, "btnAccept_Click");
-                Assert.True(prompt.Visible);
+                Ui.Refused(prompt, "ten");
                 Ui.Enter("10")(prompt);
             });
             Ui.Call(form, "resyncFromSpecificBlockToolStripMenuItem_Click");
