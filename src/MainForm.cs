@@ -723,16 +723,7 @@ namespace SelnoTro
         private async void getWalletSeedWordsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var seed = await walletd.GetWalletSeed();
-            var win = new TextPromptDialog
-            {
-                Text = "Wallet seed words",
-                InputLabelText = "Seed words",
-                InstructionLabelText = "Keep your seed words safe. Combined with your wallet passphrase these can be used to restore and gain access to your wallet and all your funds.",
-                AcceptButtonText = "Close",
-                ShowCancelButton = false,
-                Value = seed
-            };
-            win.ShowDialog(this);
+            new Support.WalletUISupport(this).ShowSeed(seed);
         }
 
         private async void timer3_Tick(object sender, EventArgs e)
@@ -1119,18 +1110,18 @@ namespace SelnoTro
 
             // Upload stats are refreshed only every 10th tick, which is 20 s at the 2000 ms
             // interval. The cached string is reused in between. Example: 500 more accepted since
-            // the last refresh shows as "50 kB/s accepted".
+            // the last refresh shows as "25 kB/s accepted".
             if (++miningStatsCounter >= 10)
             {
                 var accdiff = miner.AnnsAccepted - lastAnnAccepted;
                 var rejdiff = miner.AnnsRejected - lastAnnRejected;
                 var droppediff = miner.AnnsDropped - lastAnnDropped;
 
-                miningUploadStats = string.Format(", {0} kB/s accepted", accdiff / 10);
+                miningUploadStats = string.Format(", {0} kB/s accepted", accdiff / 20);
                 // The dropped figure appears only when rejected or dropped counts grew since the
                 // last refresh. Rejected and dropped are summed into one number.
                 if (rejdiff > 0 || droppediff > 0)
-                    miningUploadStats += string.Format(", {0} kB/s dropped", (rejdiff + droppediff) / 10);
+                    miningUploadStats += string.Format(", {0} kB/s dropped", (rejdiff + droppediff) / 20);
 
                 // Adding the delta keeps each baseline equal to the value it was measured from, so
                 // a second read of the counter cannot skip counts.

@@ -9,7 +9,8 @@ namespace SelnoTro.Tests
     public class MinerAndOptionsTests
     {
         [Fact]
-        public void MinerAsksForSettingsFirstThenMinesRestartsAndStops() => Ui.Run(async () =>
+        public void MinerAsksForSettingsFirstThenMinesRestartsAndStops() => Ui.Run(() => Ui.WithProgram("packetcrypt",
+            "echo 'block=9 difficulty=1000 mined=400 accepted=500 rejected=30 dropped=10'\ncat > /dev/null", async bin =>
         {
             var form = await TestWallet.Open(2);
             var miner = Ui.Get<PoolMiner>(form, "miner");
@@ -33,10 +34,10 @@ namespace SelnoTro.Tests
             Assert.True(miner.Running);
             Assert.Equal("Stop PacketCrypt miner", Ui.Get<ToolStripMenuItem>(form, "startMinerToolStripMenuItem").Text);
 
-            await Ui.Until(() => miner.Difficulty > 0);
+            await Ui.Until(() => miner.AnnsDropped == 10);
             Ui.Set(form, "miningStatsCounter", 9);
-            await Ui.Until(() => System.Text.RegularExpressions.Regex.IsMatch(TestWallet.Status(form, "tslMining"),
-                @"^Mining block \d+ @ 4096: \d+ Ke/s, \d+ kB/s accepted"), 5);
+            Ui.Set(form, "lastAnnMined", 0u);
+            await Ui.Until(() => TestWallet.Status(form, "tslMining") == "Mining block 9 @ 1000: 200 Ke/s, 25 kB/s accepted, 2 kB/s dropped", 5);
 
             var process = Ui.Get<Process>(miner, "process");
             Ui.Answer(d => Ui.Press(d, "Save"));
@@ -47,7 +48,7 @@ namespace SelnoTro.Tests
             Ui.Get<ToolStripMenuItem>(form, "startMinerToolStripMenuItem").PerformClick();
             Assert.False(miner.Running);
             await Ui.Until(() => TestWallet.Status(form, "tslMining") == "Not mining", 5);
-        });
+        }));
 
         [Fact]
         public void AutoStartMinesInOneInstanceOnly() => Ui.Run(async () =>

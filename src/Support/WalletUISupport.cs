@@ -24,41 +24,31 @@ namespace SelnoTro.Support
 
         public Tuple<string, string> AskNewWallet()
         {
-            var passphrase = new TextPromptDialog
+            // Each step refuses what its check returns true for; null when the user cancels.
+            string Ask(string instruction, string label, string accept, bool masked, Func<string, bool> refuse)
             {
-                Text = "Create wallet",
-                InstructionLabelText = "No wallet exists yet. Choose a passphrase that protects your new wallet.",
-                InputLabelText = "Passphrase",
-                AcceptButtonText = "Next",
-                UseSystemPasswordChar = true
-            };
-            passphrase.OnConfirm += (sender, e) => e.Cancel = string.IsNullOrEmpty(passphrase.Value);
-            if (passphrase.ShowDialog(owner) != DialogResult.OK)
+                var prompt = new TextPromptDialog
+                {
+                    Text = "Create wallet",
+                    InstructionLabelText = instruction,
+                    InputLabelText = label,
+                    AcceptButtonText = accept,
+                    UseSystemPasswordChar = masked
+                };
+                prompt.OnConfirm += (sender, e) => e.Cancel = refuse(prompt.Value);
+                return prompt.ShowDialog(owner) == DialogResult.OK ? prompt.Value : null;
+            }
+
+            var passphrase = Ask("No wallet exists yet. Choose a passphrase that protects your new wallet.",
+                "Passphrase", "Next", true, string.IsNullOrEmpty);
+            if (passphrase == null || Ask("Enter the passphrase again.", "Passphrase", "Next", true, value => value != passphrase) == null)
                 return null;
 
-            var repeat = new TextPromptDialog
-            {
-                Text = "Create wallet",
-                InstructionLabelText = "Enter the passphrase again.",
-                InputLabelText = "Passphrase",
-                AcceptButtonText = "Next",
-                UseSystemPasswordChar = true
-            };
-            repeat.OnConfirm += (sender, e) => e.Cancel = repeat.Value != passphrase.Value;
-            if (repeat.ShowDialog(owner) != DialogResult.OK)
+            var seed = Ask("To restore a wallet, enter its seed words. Leave empty to create a new seed.",
+                "Seed words", "Create wallet", false, value => false);
+            if (seed == null)
                 return null;
-
-            var seed = new TextPromptDialog
-            {
-                Text = "Create wallet",
-                InstructionLabelText = "To restore a wallet, enter its seed words. Leave empty to create a new seed.",
-                InputLabelText = "Seed words",
-                AcceptButtonText = "Create wallet"
-            };
-            if (seed.ShowDialog(owner) != DialogResult.OK)
-                return null;
-
-            return Tuple.Create(passphrase.Value, string.IsNullOrWhiteSpace(seed.Value) ? null : seed.Value.Trim());
+            return Tuple.Create(passphrase, string.IsNullOrWhiteSpace(seed) ? null : seed.Trim());
         }
 
         public void ShowSeed(string seed)
