@@ -44,6 +44,7 @@ namespace SelnoTro.Tests
             Ui.Call(form, "minerSettingsToolStripMenuItem_Click");
             Assert.True(miner.Running);
             Assert.NotSame(process, Ui.Get<Process>(miner, "process"));
+            await Ui.Until(() => miner.AnnsAccepted == 1000);
 
             Ui.Get<ToolStripMenuItem>(form, "startMinerToolStripMenuItem").PerformClick();
             Assert.False(miner.Running);

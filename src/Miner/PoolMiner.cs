@@ -6,6 +6,7 @@ namespace SelnoTro.Miner
     /// <summary>
     /// Runs the PacketCrypt miner (packetcrypt) against the pool and keeps the latest figures it
     /// prints, from lines such as "block=1 difficulty=4096 mined=10 accepted=9 rejected=1 dropped=0".
+    /// The announcement counts are totals over this PoolMiner's life, across miner restarts.
     /// </summary>
     public class PoolMiner
     {
@@ -38,7 +39,8 @@ namespace SelnoTro.Miner
                     RedirectStandardError = true
                 }
             };
-            miner.OutputDataReceived += (sender, e) => ReadStatus(e.Data);
+            var counted = new[] { AnnsMined, AnnsAccepted, AnnsRejected, AnnsDropped };
+            miner.OutputDataReceived += (sender, e) => ReadStatus(e.Data, counted);
             miner.ErrorDataReceived += (sender, e) => { };
             miner.Start();
             miner.BeginOutputReadLine();
@@ -46,7 +48,7 @@ namespace SelnoTro.Miner
             process = miner;
         }
 
-        private void ReadStatus(string line)
+        private void ReadStatus(string line, uint[] counted)
         {
             if (line == null)
                 return;
@@ -59,10 +61,10 @@ namespace SelnoTro.Miner
                 {
                     case "block": BlockHeight = value; break;
                     case "difficulty": Difficulty = value; break;
-                    case "mined": AnnsMined = value; break;
-                    case "accepted": AnnsAccepted = value; break;
-                    case "rejected": AnnsRejected = value; break;
-                    case "dropped": AnnsDropped = value; break;
+                    case "mined": AnnsMined = counted[0] + value; break;
+                    case "accepted": AnnsAccepted = counted[1] + value; break;
+                    case "rejected": AnnsRejected = counted[2] + value; break;
+                    case "dropped": AnnsDropped = counted[3] + value; break;
                 }
             }
         }
