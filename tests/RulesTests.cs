@@ -22,6 +22,23 @@ namespace SelnoTro.Tests
         }
 
         [Fact]
+        public void SortingKeepsTheRowsItDoesNotSeparateInPlace()
+        {
+            var sorter = new ListViewColumnSorter { SortColumn = 1 };
+            var list = new ListView { ListViewItemSorter = sorter };
+            list.CreateControl();
+            for (int i = 0; i < 30; i++)
+                list.Items.Add(new ListViewItem(new[] { $"row {i}", i % 3 == 0 ? "1 PKT" : "0 PKT" }));
+            var rows = list.Items.Cast<ListViewItem>().ToArray();
+            list.Sort();
+            list.Sort();
+            Assert.Equal(rows, list.Items.Cast<ListViewItem>());
+            sorter.Order = SortOrder.Descending;
+            list.Sort();
+            Assert.Equal(rows.OrderBy(r => r.SubItems[1].Text != "1 PKT"), list.Items.Cast<ListViewItem>());
+        }
+
+        [Fact]
         public void AmountsShowUpToNineDecimals()
         {
             Assert.Equal("-1.123456789 PKT", PktWalletUtil.FormatPktAmount(-1.1234567891m));
@@ -65,7 +82,7 @@ namespace SelnoTro.Tests
         {
             var wif = new Key().GetWif(Network.Main).ToString();
             var expected = new[] { Tuple.Create("bc1a", wif, (string)null) };
-            Assert.Equal(expected, ElectrumImporter.GetAddressKeysFromDump2(Electrum.Save("keys.csv", $"address,private_key\nbc1a,p2wpkh:{wif}\n")));
+            Assert.Equal(expected, ElectrumImporter.GetAddressKeysFromDump2(Electrum.Save("keys.csv", $"address,private_key\nbc1t,p2wpkh:{new Key().GetWif(Network.TestNet)}\nbc1a,p2wpkh:{wif}\n")));
             Assert.Equal(expected, ElectrumImporter.GetAddressKeysFromDump2(Electrum.Save("keys.json", $"{{\"bc1a\": \"p2wpkh:{wif}\"}}")));
 
             Assert.Equal(new[]
