@@ -29,7 +29,7 @@ namespace SelnoTro
                 MessageBox.Show(this, "Enter the address to send to.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (!decimal.TryParse(txtAmount.Text.Trim(), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out var amount) || amount <= 0)
+            if (!decimal.TryParse(txtAmount.Text.Trim(), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out var amount) || Math.Round(amount, 9) <= 0)
             {
                 MessageBox.Show(this, "Enter an amount above 0, such as 2.5.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

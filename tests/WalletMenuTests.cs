@@ -23,15 +23,21 @@ namespace SelnoTro.Tests
                 box =>
                 {
                     Ui.Reply("OK", seen)(box);
+                    Ui.Get<TextBox>(dialog, "txtAmount").Text = "0.0000000001";
+                    Ui.Press(dialog, "Send");
+                },
+                box =>
+                {
+                    Ui.Reply("OK", seen)(box);
                     Ui.Get<TextBox>(dialog, "txtAmount").Text = "2.5";
                     Ui.Press(dialog, "Send");
                 },
                 Ui.Reply("Yes", seen), Ui.Enter("pw"), Ui.Reply("OK", seen));
             Ui.Call(form, "sendCoinsToolStripMenuItem_Click");
 
-            Assert.StartsWith("Enter an amount above 0", seen[0]);
-            Assert.Equal($"Send 2.5 PKT to {TestWallet.Address(0)}?", seen[1]);
-            Assert.StartsWith("The coins were sent in transaction ", seen[2]);
+            Assert.All(seen.Take(2), message => Assert.StartsWith("Enter an amount above 0", message));
+            Assert.Equal($"Send 2.5 PKT to {TestWallet.Address(0)}?", seen[2]);
+            Assert.StartsWith("The coins were sent in transaction ", seen[3]);
             form.refreshToolStripMenuItem_Click(null, null);
             await Ui.Until(() => TestWallet.Row(form, 1).SubItems[2].Text == "2.5 PKT");
             Assert.Equal("12.5 PKT", TestWallet.Row(form, 0).SubItems[2].Text);
