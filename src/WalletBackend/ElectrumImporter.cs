@@ -11,7 +11,7 @@ namespace SelnoTro.WalletBackend
 {
     /// <summary>
     /// Reads keys from Electrum's CSV or JSON key export, or from a standard segwit wallet file
-    /// without a password. Keys that aren't a valid WIF are skipped; any other file gives nothing.
+    /// without a password. Keys that aren't a valid mainnet WIF are skipped; any other file gives nothing.
     /// </summary>
     static class ElectrumImporter
     {
@@ -92,7 +92,7 @@ namespace SelnoTro.WalletBackend
             try
             {
                 var data = Encoders.Base58Check.DecodeData(key);
-                if (data.Length == 33 || (data.Length == 34 && data[33] == 1))
+                if ((data.Length == 33 || (data.Length == 34 && data[33] == 1)) && data[0] == 0x80)
                     result.Add(Tuple.Create(address, key, (string)null));
             }
             catch (FormatException)
