@@ -1,6 +1,7 @@
 using SelnoTro.Properties;
 using SelnoTro.UISupport;
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -18,11 +19,12 @@ namespace SelnoTro
         {
             IsSystemStartup = args.Contains("--sysstartup");
 
-            // An unknown profile name leaves the profile null, so the picker opens.
+            // An unknown profile name, or a profile whose wallet folder was never made (its wallet
+            // not yet created), leaves the profile null, so the picker opens.
             WalletProfile profile = null;
             int index = Array.IndexOf(args, "--profile");
             if (index >= 0 && index + 1 < args.Length)
-                profile = WalletProfile.Load().FirstOrDefault(p => p.Name == args[index + 1]);
+                profile = WalletProfile.Load().FirstOrDefault(p => p.Name == args[index + 1] && Directory.Exists(p.WalletPath));
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
