@@ -12,6 +12,12 @@ namespace SelnoTro.Tests
             TestWallet.Row(form, 1).Selected = true;
             var seen = new List<string>();
             Form dialog = null;
+            Action<Form> Retry(string amount) => box =>
+            {
+                Ui.Reply("OK", seen)(box);
+                Ui.Get<TextBox>(dialog, "txtAmount").Text = amount;
+                Ui.Press(dialog, "Send");
+            };
             Ui.Answer(d =>
                 {
                     dialog = d;
@@ -20,18 +26,7 @@ namespace SelnoTro.Tests
                     Ui.Get<TextBox>(d, "txtAmount").Text = "2,5";
                     Ui.Press(d, "Send");
                 },
-                box =>
-                {
-                    Ui.Reply("OK", seen)(box);
-                    Ui.Get<TextBox>(dialog, "txtAmount").Text = "0.0000000001";
-                    Ui.Press(dialog, "Send");
-                },
-                box =>
-                {
-                    Ui.Reply("OK", seen)(box);
-                    Ui.Get<TextBox>(dialog, "txtAmount").Text = "2.5";
-                    Ui.Press(dialog, "Send");
-                },
+                Retry("0.0000000001"), Retry("2.5"),
                 Ui.Reply("Yes", seen), Ui.Enter("pw"), Ui.Reply("OK", seen));
             Ui.Call(form, "sendCoinsToolStripMenuItem_Click");
 
