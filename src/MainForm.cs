@@ -178,50 +178,56 @@ namespace SelnoTro
             if (tabControl1.SelectedTab == tabTransactions)
             {
                 // The list's Enabled flag doubles as an in-flight marker. A second refresh while
-                // transactions load returns at once.
+                // transactions load returns at once. The finally re-enables it even when the load
+                // throws.
                 if (!lvwTransactions.Enabled)
                     return;
 
                 lvwTransactions.Enabled = false;
-
-                var txs = await walletd.GetTransactions(0, 50);
-
-                // Rows are cleared only after the await, so the old list stays visible until new
-                // data arrives.
-                lvwTransactions.Items.Clear();
-                foreach (var tx in txs)
+                try
                 {
-                    string confirmed;
-                    if (tx.Confirmed)
-                        confirmed = tx.BlockTime.ToLocalTime().ToString();
-                    else if (tx.Abandoned)
-                        confirmed = "Abandoned";
-                    else
-                        confirmed = "Unconfirmed";
+                    var txs = await walletd.GetTransactions(0, 50);
 
-                    string address = tx.Address;
-                    var lvi = lvwTransactions.Items.Add(confirmed);
-                    lvi.Tag = tx.TransactionID;
-                    lvi.SubItems.Add(Settings.Default.GetWalletAddressLabel(address) ?? address);
-                    string type;
+                    // Rows are cleared only after the await, so the old list stays visible until new
+                    // data arrives.
+                    lvwTransactions.Items.Clear();
+                    foreach (var tx in txs)
+                    {
+                        string confirmed;
+                        if (tx.Confirmed)
+                            confirmed = tx.BlockTime.ToLocalTime().ToString();
+                        else if (tx.Abandoned)
+                            confirmed = "Abandoned";
+                        else
+                            confirmed = "Unconfirmed";
 
-                    if (tx.Generated)
-                        type = "Mined";
-                    else if (tx.Sent)
-                        type = "Sent";
-                    else if (tx.Received)
-                        type = "Received";
-                    else
-                        type = "Unknown";
+                        string address = tx.Address;
+                        var lvi = lvwTransactions.Items.Add(confirmed);
+                        lvi.Tag = tx.TransactionID;
+                        lvi.SubItems.Add(Settings.Default.GetWalletAddressLabel(address) ?? address);
+                        string type;
 
-                    lvi.SubItems.Add(type);
-                    lvi.SubItems.Add(PktWalletUtil.FormatPktAmount(tx.Amount));
-                    // This must be false for the monospace font on the ID subitem to take effect.
-                    lvi.UseItemStyleForSubItems = false;
+                        if (tx.Generated)
+                            type = "Mined";
+                        else if (tx.Sent)
+                            type = "Sent";
+                        else if (tx.Received)
+                            type = "Received";
+                        else
+                            type = "Unknown";
 
-                    lvi.SubItems.Add(tx.TransactionID).Font = MonospaceAddressFont;
+                        lvi.SubItems.Add(type);
+                        lvi.SubItems.Add(PktWalletUtil.FormatPktAmount(tx.Amount));
+                        // This must be false for the monospace font on the ID subitem to take effect.
+                        lvi.UseItemStyleForSubItems = false;
+
+                        lvi.SubItems.Add(tx.TransactionID).Font = MonospaceAddressFont;
+                    }
                 }
-                lvwTransactions.Enabled = true;
+                finally
+                {
+                    lvwTransactions.Enabled = true;
+                }
             }
             else if (tabControl1.SelectedTab == tabBalance)
             {

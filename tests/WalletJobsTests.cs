@@ -108,6 +108,11 @@ namespace SelnoTro.Tests
             await Ui.Until(() => TestWallet.Status(form, "tslBalance") == "Balance: 4 PKT", 5);
 
             var rows = await TestWallet.Transactions(form, 1);
+            // An entry without fields makes the load fail; the list must be ready for the next refresh.
+            var file = Path.Combine(profile.WalletPath, "wallet.json");
+            File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), "\"entries\": ?\\[", "$0{},"));
+            form.refreshToolStripMenuItem_Click(null, null);
+            await Ui.Until(() => Ui.Get<ListView>(form, "lvwTransactions").Enabled, 2);
             TestWallet.Write(profile.WalletPath, 1, (0, "receive", 4m, 990), (0, "receive", 1m, 995));
             form.refreshToolStripMenuItem_Click(null, null);
             await Ui.Until(() => rows.Count == 2, 2);
