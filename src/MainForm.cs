@@ -380,7 +380,6 @@ namespace SelnoTro
 
         private void startStopMinerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var settings = Properties.Settings.Default;
             if (miner.Running)
             {
                 tslMining.Text = "Stopping miner";
@@ -532,7 +531,6 @@ namespace SelnoTro
                 link.SetPath(Application.ExecutablePath);
                 link.SetArguments("--sysstartup");
                 IPersistFile file = (IPersistFile)link;
-                var desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 file.Save(shortcutPath, false);
             }
             else
@@ -607,7 +605,6 @@ namespace SelnoTro
 
         private void minerSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var settings = Properties.Settings.Default;
             var settingsForm = new MinerSettingsWindow(GetWalletAddresses());
             var dialogResult = settingsForm.ShowDialog(this);
             // Changed settings restart a running miner. A stopped miner picks them up on its next
