@@ -26,7 +26,7 @@ namespace SelnoTro
 
         private WalletProfile startupProfile = null;
         private Miner.PoolMiner miner = new Miner.PoolMiner();
-        private UITasks uiSupport = new UITasks();
+        private UITasks uiTasks = new UITasks();
         private IWalletBackend walletd;
         private uint lastAnnMined, lastAnnAccepted, lastAnnRejected, lastAnnDropped;
         private bool updatingBalance;
@@ -434,7 +434,7 @@ namespace SelnoTro
         /// </summary>
         private async Task<long> UpdateNetworkInfo()
         {
-            var syncinfo = await uiSupport.GetSyncStatus(walletd);
+            var syncinfo = await uiTasks.GetSyncStatus(walletd);
             tslSyncStatus.Text = syncinfo.Item2;
             return syncinfo.Item1;
         }
