@@ -7,7 +7,7 @@ using System.Text;
 namespace SelnoTro.Tests
 {
     /// <summary>
-    /// Jobs 5 to 10: new and imported addresses, the selected address and transaction.
+    /// New and imported addresses, the selected address and transaction.
     /// </summary>
     public class AddressJobsTests
     {

@@ -4,7 +4,7 @@ using System.Diagnostics;
 namespace SelnoTro.Tests
 {
     /// <summary>
-    /// Jobs 13 to 16: the miner, profiles, options and the update notice.
+    /// The miner, profiles, options and the update notice.
     /// </summary>
     public class MinerAndOptionsTests
     {

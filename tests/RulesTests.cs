@@ -5,7 +5,7 @@ using SelnoTro.WalletBackend;
 namespace SelnoTro.Tests
 {
     /// <summary>
-    /// The rules beneath the jobs: sorting, amounts, labels, sync text, Electrum files, the miner's
+    /// Sorting, amounts, labels, sync text, Electrum files, the miner's
     /// figures and the daemon's errors.
     /// </summary>
     public class RulesTests

@@ -1,7 +1,7 @@
 namespace SelnoTro.Tests
 {
     /// <summary>
-    /// Jobs 1 to 4: opening a wallet, the Balance and Transactions tabs, sync status.
+    /// Opening a wallet, the Balance and Transactions tabs, sync status.
     /// </summary>
     public class WalletJobsTests
     {

@@ -1,7 +1,7 @@
 namespace SelnoTro.Tests
 {
     /// <summary>
-    /// Jobs 11 and 12: the Wallet and Maintenance menus.
+    /// The Wallet and Maintenance menus.
     /// </summary>
     public class WalletMenuTests
     {
