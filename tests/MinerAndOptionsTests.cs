@@ -135,6 +135,7 @@ namespace SelnoTro.Tests
             Ui.Call(form, "MainForm_Activated");
             await Ui.Done();
             Assert.StartsWith("A new critical update", seen.Single());
+            await Ui.Browsed("https://www.coinwallet.example/wallet/update");
 
             Ui.Call(form, "officialWebsiteToolStripMenuItem_Click");
             await Ui.Browsed("https://www.coinwallet.example/wallet/update", "https://www.coinwallet.example/wallet");
